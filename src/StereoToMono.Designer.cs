@@ -75,9 +75,9 @@ partial class StereoToMono
         this.outputTypeDropdown.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(234)))), ((int)(((byte)(224)))), ((int)(((byte)(213)))));
         this.outputTypeDropdown.FormattingEnabled = true;
         this.outputTypeDropdown.Items.AddRange(new object[] {
-            ".wav (tiny . wav, 705kbps)",
             ".wav (16-bit, 1536Kbps)",
             ".wav (24-bit, 2304Kbps)",
+            ".wav (tiny . wav, 705kbps)",
             ".mp3 (192 Kbps)",
             "Wwise (16-bit .wav, 1536Kbps)",
             "Wwise (24-bit, 2304Kbps)",

@@ -6,7 +6,7 @@ namespace Stereo2Mono;
 /// Main window. Holds the queued source paths in dragBox, runs conversions through Converter and
 /// optionally imports the results into Wwise.
 /// </summary>
-public class StereoToMono : Form
+public partial class StereoToMono : Form
 {
     public Converter converter;
     public OpenFileDialog ofd;
@@ -97,11 +97,12 @@ public class StereoToMono : Form
 
     private async void ShowWwiseMessages()
     {
-        // wwiseIntegration is set in WwiseProtcol before this runs. Its success and failure lists
-        // are never cleared here, so they build up across batches.
+        // wwiseIntegration is set in WwiseProtcol before this runs. Its lists are cleared once shown,
+        // so the next batch's results start from zero.
         MessageBox.Show(
             popupManager.DisplayCompleteMessage(wwiseIntegration.GetFailedTask(),
                 wwiseIntegration.GetSucessfulTask()), "Wwise Results");
+        wwiseIntegration.ClearTaskData();
     }
 
     /// <summary>
