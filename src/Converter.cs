@@ -222,15 +222,19 @@ namespace Stereo2Mono
             // The mono mix is written to disk first and read back for the MP3 encoder.
             ConvertToTemporaryWav(filePath, tempOutputFilePath);
 
-            using (var reader = new AudioFileReader(tempOutputFilePath))
+            try
             {
-                // Bit rate in bits per second, so 192000 means 192 kbps.
-                MediaFoundationEncoder.EncodeToMp3(reader, outputFilePath, 192000);
+                using (var reader = new AudioFileReader(tempOutputFilePath))
+                {
+                    // Bit rate in bits per second, so 192000 means 192 kbps.
+                    MediaFoundationEncoder.EncodeToMp3(reader, outputFilePath, 192000);
+                }
             }
-
-            // If encoding throws, this line is never reached and the temporary WAV stays beside
-            // the input.
-            File.Delete(tempOutputFilePath);
+            finally
+            {
+                // Deleted even when encoding throws, so no temporary WAV stays beside the input.
+                File.Delete(tempOutputFilePath);
+            }
 
             _outputFilePath = outputFilePath;
             _successfulConversions.Add(outputFilePath);

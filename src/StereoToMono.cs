@@ -13,6 +13,7 @@ public partial class StereoToMono : Form
     public WwiseIntegration? wwiseIntegration;
     public PopupManager popupManager = new();
     private List<string> _filesToSendToWwise = new();
+    private List<string> _sourcesOfFilesToSendToWwise = new();
     private bool _isGoingToWwise;
     private string _websiteURL = "https://stereotools.example/stereo2mono/";
 
@@ -46,7 +47,7 @@ public partial class StereoToMono : Form
 
         if (dragBox.Items.Count == 0) return;
 
-        // Iterates a copy because a failed Wwise import can remove entries from dragBox while the
+        // Iterates a copy because a failed conversion removes its entry from dragBox while the
         // batch is still running.
         foreach (var item in dragBox.Items.OfType<string>().ToArray())
         {
@@ -60,6 +61,7 @@ public partial class StereoToMono : Form
                 // The converted path is read immediately after each ConvertToMono call, before the
                 // next file replaces it.
                 _filesToSendToWwise.Add(converter.GetOutputFilePath());
+                _sourcesOfFilesToSendToWwise.Add(item);
             }
             else
             {
@@ -67,9 +69,9 @@ public partial class StereoToMono : Form
             }
         }
 
-        // Not awaited, so the import runs while the result dialog is shown and dragBox is cleared
-        // below.
-        if (_isGoingToWwise) _ = WwiseProtcol();
+        // Awaited, so the results are complete when shown and a failed import has taken its source
+        // off dragBox before the sources are deleted.
+        if (_isGoingToWwise) await WwiseProtcol();
 
         await Task.Run(() => { ShowCompleteMessages(); });
         // Source files are deleted only after the result dialog has been closed.
@@ -118,14 +120,15 @@ public partial class StereoToMono : Form
             if (!wwiseIntegration.IsConnected()) await wwiseIntegration.ConnectToWwise();
             await wwiseIntegration.AddSoundSFXObjects(_filesToSendToWwise);
 
-            // Runs after the whole import, so a file that failed to import is deleted as well.
+            // Only the files that reached Wwise are deleted.
             if (deleteConvertedFilesCB.Checked)
-                foreach (var convertedFile in _filesToSendToWwise)
+                foreach (var convertedFile in wwiseIntegration.GetSucessfulTask())
                     File.Delete(convertedFile);
 
             // Cleared after a successful import; an exception skips this step and the paths stay
             // queued for the next batch.
             _filesToSendToWwise.Clear();
+            _sourcesOfFilesToSendToWwise.Clear();
 
             popupManager.HideLoadingPopUp();
         }
@@ -210,7 +213,8 @@ public partial class StereoToMono : Form
         try
         {
             popupManager.ShowLoadingPopUp();
-            // Always creates a new client, replacing any earlier one without closing it.
+            // Closes any earlier client before replacing it with a new one.
+            if (wwiseIntegration != null) await wwiseIntegration.DisconnectFromWwise();
             wwiseIntegration = new WwiseIntegration(this);
             await wwiseIntegration.ConnectToWwise();
             popupManager.HideLoadingPopUp();
@@ -246,6 +250,15 @@ public partial class StereoToMono : Form
     public void RemoveFileFromList(string file)
     {
         dragBox.Items.Remove(file);
+    }
+
+    /// <summary>
+    /// A failed import names the converted copy; this removes the queued source it was made from.
+    /// </summary>
+    public void RemoveSourceOfConvertedFile(string convertedFile)
+    {
+        var index = _filesToSendToWwise.IndexOf(convertedFile);
+        if (index >= 0) dragBox.Items.Remove(_sourcesOfFilesToSendToWwise[index]);
     }
 
     private void button1_Click(object sender, EventArgs e)

@@ -11,6 +11,7 @@ public class WwiseIntegration
     private readonly StereoToMono _stereo2Mono = null;
     private readonly List<string> _sucessfulTransfers = new();
     private readonly List<string> _failedTransfers = new();
+    private bool _disconnectHandlerAttached;
 
     public WwiseIntegration(StereoToMono stereo2Mono)
     {
@@ -30,8 +31,8 @@ public class WwiseIntegration
             await Task.WhenAny(connectTask, timeoutTask);
 
             // Creates or merges the Stereo2Mono actor-mixer that imports go under. It runs before
-            // the connection is checked, so a failed connect usually throws here and is caught
-            // below.
+            // the connection is checked, so a failed connect usually throws here; the catch below
+            // shows it and hands it on to the caller.
             await AddActorMixer();
 
             if (!_client.IsConnected())
@@ -41,8 +42,10 @@ public class WwiseIntegration
                 return;
             }
 
-            // A new handler is attached on every successful connect, so reconnecting the same
-            // client repeats the popup.
+            // Attached on the first successful connect only, so reconnecting does not repeat the
+            // popup.
+            if (_disconnectHandlerAttached) return;
+            _disconnectHandlerAttached = true;
             _client.Disconnected += () =>
             {
                 MessageBox.Show("Lost connection to Wwise!", "Connection Error", MessageBoxButtons.OK,
@@ -54,6 +57,7 @@ public class WwiseIntegration
         {
             MessageBox.Show("Error connecting to Wwise: " + ex.Message, "Connection Error",
                 MessageBoxButtons.OK, MessageBoxIcon.Error);
+            throw;
         }
     }
 
@@ -110,7 +114,7 @@ public class WwiseIntegration
         {
             // The error text is joined directly onto the path with no separator.
             _failedTransfers.Add(filepath + ex.Message);
-            _stereo2Mono.RemoveFileFromList(filepath);
+            _stereo2Mono.RemoveSourceOfConvertedFile(filepath);
         }
     }
 
@@ -134,10 +138,10 @@ public class WwiseIntegration
         catch (Exception ex)
         {
             // Reached only if something outside AddSoundSFX throws, because it already catches per
-            // file. The whole batch is then removed from the list.
+            // file. The sources of the whole batch are then removed from the list.
             _failedTransfers.Add(ex.Message);
             foreach (var file in filePaths)
-                _stereo2Mono.RemoveFileFromList(file);
+                _stereo2Mono.RemoveSourceOfConvertedFile(file);
         }
     }
 

@@ -21,11 +21,9 @@ internal sealed class MessageBoxes : IDisposable
     {
         _timer.Tick += (_, _) =>
         {
-            // A user reads the conversion results once the Wwise import's loading popup is gone.
-            var loading = Application.OpenForms.OfType<LoadingPopup>().Any();
             foreach (var box in Application.OpenForms.OfType<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
             {
-                if (_answered.Contains(box) || (loading && box.Text == "Conversion Results")) continue;
+                if (_answered.Contains(box)) continue;
                 _answered.Add(box);
                 var text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 Seen.Add(box.Text + ": " + text);

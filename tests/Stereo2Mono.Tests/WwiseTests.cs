@@ -46,6 +46,29 @@ public class WwiseTests
     }
 
     [Fact]
+    public void FailedImportKeepsItsSourceAndDeletesOnlyImportedCopies()
+    {
+        var folder = TestSupport.NewFolder();
+        var mono = TestSupport.WriteWav(folder, "mono.wav", channels: 1);
+        var stereo = TestSupport.WriteWav(folder, "tone.wav");
+        using var boxes = new MessageBoxes(DialogResult.Yes);
+        using var window = TestSupport.OpenWindow();
+        window.Get<ComboBox>("outputTypeDropdown").SelectedIndex = 4;
+        window.Get<CheckBox>("deleteSourceFilesCB").Checked = true;
+        window.Get<CheckBox>("deleteConvertedFilesCB").Checked = true;
+
+        // The mono source has no converted copy, so its import fails.
+        window.Drop(mono, stereo);
+        window.Get<Button>("convertButton").PerformClick();
+        boxes.WaitFor(() => window.Get<ListBox>("dragBox").Items.Count == 0);
+
+        Assert.DoesNotContain(boxes.Seen, seen => seen.StartsWith("Error"));
+        Assert.True(File.Exists(mono));
+        Assert.False(File.Exists(stereo));
+        Assert.False(File.Exists(Path.Combine(folder, "tone_mono.wav")));
+    }
+
+    [Fact]
     public void MissingFileIsAFailedImport()
     {
         var missing = Path.Combine(TestSupport.NewFolder(), "missing.wav");
