@@ -9,7 +9,7 @@ namespace Stereo2Mono
         private System.ComponentModel.IContainer components = null;
 
         private System.Windows.Forms.Label loadingLabel;
-        private PictureBox pictureBox1;
+        private PictureBox logoPictureBox;
 
         protected override void Dispose(bool disposing)
         {
@@ -22,8 +22,8 @@ namespace Stereo2Mono
         private void InitializeComponent()
         {
             this.loadingLabel = new System.Windows.Forms.Label();
-            this.pictureBox1 = new PictureBox();
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+            this.logoPictureBox = new PictureBox();
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).BeginInit();
             SuspendLayout();
             // 
             // loadingLabel
@@ -38,15 +38,15 @@ namespace Stereo2Mono
             this.loadingLabel.Text = "Loading...";
             this.loadingLabel.UseWaitCursor = true;
             // 
-            // pictureBox1
+            // logoPictureBox
             // 
-            this.pictureBox1.BackgroundImage = global::Stereo2Mono.Properties.Resources.logo_no_background;
-            this.pictureBox1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.pictureBox1.Location = new System.Drawing.Point(0, 2);
-            this.pictureBox1.Name = "pictureBox1";
-            this.pictureBox1.Size = new System.Drawing.Size(367, 275);
-            this.pictureBox1.TabIndex = 1;
-            this.pictureBox1.TabStop = false;
+            this.logoPictureBox.BackgroundImage = global::Stereo2Mono.Properties.Resources.logo_no_background;
+            this.logoPictureBox.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+            this.logoPictureBox.Location = new System.Drawing.Point(0, 2);
+            this.logoPictureBox.Name = "logoPictureBox";
+            this.logoPictureBox.Size = new System.Drawing.Size(367, 275);
+            this.logoPictureBox.TabIndex = 1;
+            this.logoPictureBox.TabStop = false;
             // 
             // LoadingPopup
             // 
@@ -54,14 +54,14 @@ namespace Stereo2Mono
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = Color.FromArgb(34, 51, 59);
             this.ClientSize = new System.Drawing.Size(372, 336);
-            this.Controls.Add(pictureBox1);
+            this.Controls.Add(logoPictureBox);
             this.Controls.Add(this.loadingLabel);
             
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Text = "LoadingPopup";
             this.UseWaitCursor = true;
             this.Name = "LoadingPopup";
-            ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
             ResumeLayout(false);
             PerformLayout();
 

@@ -42,7 +42,7 @@ partial class StereoToMono
         this.deleteConvertedFilesCB = new System.Windows.Forms.CheckBox();
         this.suffixTextBox = new System.Windows.Forms.TextBox();
         this.suffixLabel = new System.Windows.Forms.Label();
-        this.button1 = new System.Windows.Forms.Button();
+        this.logoButton = new System.Windows.Forms.Button();
         this.SuspendLayout();
         // 
         // convertButton
@@ -182,19 +182,19 @@ partial class StereoToMono
         this.suffixLabel.TabIndex = 12;
         this.suffixLabel.Text = "Custom Suffix";
         // 
-        // button1
+        // logoButton
         // 
-        this.button1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(9)))), ((int)(((byte)(8)))));
-        this.button1.BackgroundImage = global::Stereo2Mono.Properties.Resources.logo_no_background;
-        this.button1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-        this.button1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-        this.button1.ForeColor = System.Drawing.Color.Black;
-        this.button1.Location = new System.Drawing.Point(1306, 12);
-        this.button1.Name = "button1";
-        this.button1.Size = new System.Drawing.Size(199, 188);
-        this.button1.TabIndex = 14;
-        this.button1.UseVisualStyleBackColor = false;
-        this.button1.Click += new System.EventHandler(this.button1_Click);
+        this.logoButton.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(9)))), ((int)(((byte)(8)))));
+        this.logoButton.BackgroundImage = global::Stereo2Mono.Properties.Resources.logo_no_background;
+        this.logoButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
+        this.logoButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+        this.logoButton.ForeColor = System.Drawing.Color.Black;
+        this.logoButton.Location = new System.Drawing.Point(1306, 12);
+        this.logoButton.Name = "logoButton";
+        this.logoButton.Size = new System.Drawing.Size(199, 188);
+        this.logoButton.TabIndex = 14;
+        this.logoButton.UseVisualStyleBackColor = false;
+        this.logoButton.Click += new System.EventHandler(this.logoButton_Click);
         // 
         // StereoToMono
         // 
@@ -202,7 +202,7 @@ partial class StereoToMono
         this.AutoSize = true;
         this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(10)))), ((int)(((byte)(9)))), ((int)(((byte)(8)))));
         this.ClientSize = new System.Drawing.Size(1550, 705);
-        this.Controls.Add(this.button1);
+        this.Controls.Add(this.logoButton);
         this.Controls.Add(this.suffixLabel);
         this.Controls.Add(this.suffixTextBox);
         this.Controls.Add(this.deleteConvertedFilesCB);
@@ -220,7 +220,7 @@ partial class StereoToMono
         this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
         this.Name = "StereoToMono";
         this.Text = "Stereo2Mono";
-        this.Load += new System.EventHandler(this.Form1_Load);
+        this.Load += new System.EventHandler(this.StereoToMono_Load);
         this.ResumeLayout(false);
         this.PerformLayout();
     }
@@ -239,5 +239,5 @@ partial class StereoToMono
     private System.Windows.Forms.CheckBox deleteConvertedFilesCB;
     private System.Windows.Forms.TextBox suffixTextBox;
     private System.Windows.Forms.Label suffixLabel;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button logoButton;
 }

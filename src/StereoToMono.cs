@@ -31,7 +31,7 @@ public partial class StereoToMono : Form
         outputTypeDropdown.SelectedIndex = 1;
     }
 
-    private void Form1_Load(object sender, EventArgs e)
+    private void StereoToMono_Load(object sender, EventArgs e)
     {
     }
 
@@ -261,7 +261,7 @@ public partial class StereoToMono : Form
         if (index >= 0) dragBox.Items.Remove(_sourcesOfFilesToSendToWwise[index]);
     }
 
-    private void button1_Click(object sender, EventArgs e)
+    private void logoButton_Click(object sender, EventArgs e)
     {
         Process.Start(new ProcessStartInfo(_websiteURL) { UseShellExecute = true });
     }
