@@ -1,7 +1,7 @@
 namespace Stereo2Mono;
 
 /// <summary>
-/// The numeric order matches the SetFileType index mapping. The Wwise entries must come after MP3
+/// The numeric order matches the GetFileType index mapping. The Wwise entries must come after MP3
 /// for the "&gt; 3" check.
 /// </summary>
 public enum FileType

@@ -26,7 +26,7 @@ public partial class StereoToMono : Form
         dragBox.DragDrop += dragBox_DragDrop;
         dragBox.DragEnter += dragBox_DragEnter;
 
-        // Index 1 maps to FileType.WAV24 in SetFileType, so that is the format used when the user
+        // Index 1 maps to FileType.WAV24 in GetFileType, so that is the format used when the user
         // changes nothing.
         outputTypeDropdown.SelectedIndex = 1;
     }
@@ -51,7 +51,7 @@ public partial class StereoToMono : Form
         // batch is still running.
         foreach (var item in dragBox.Items.OfType<string>().ToArray())
         {
-            converter.ConvertToMono(item, SetFileType(), suffixTextBox.Text);
+            converter.ConvertToMono(item, GetFileType(), suffixTextBox.Text);
 
             // Indices 4 to 6 are the Wwise entries. The flag is overwritten on every pass, so only
             // the last item's format decides whether the Wwise step runs.
@@ -143,7 +143,7 @@ public partial class StereoToMono : Form
     /// Must stay in step with the order of items in outputTypeDropdown. An index outside 0 to 6
     /// falls back to WAV16.
     /// </summary>
-    private FileType SetFileType()
+    private FileType GetFileType()
     {
         switch (outputTypeDropdown.SelectedIndex)
         {
@@ -183,8 +183,8 @@ public partial class StereoToMono : Form
     private void dragBox_DragDrop(object sender, DragEventArgs e)
     {
         // FileDrop data is an array of full paths. Folders and duplicates are added unchanged.
-        var File = (string[])e.Data.GetData(DataFormats.FileDrop, false);
-        for (var i = 0; i < File.Length; i++) dragBox.Items.Add(File[i]);
+        var files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+        for (var i = 0; i < files.Length; i++) dragBox.Items.Add(files[i]);
     }
 
     private void dragBox_DragEnter(object sender, DragEventArgs e)
