@@ -73,7 +73,7 @@ public class WwiseIntegration
             onNameConflict = "merge"
         };
 
-        var objectGetResult = await _client.Call("ak.wwise.core.object.create", objectArgs);
+        await _client.Call("ak.wwise.core.object.create", objectArgs);
 
         MessageBox.Show($"Sucessfully Connected to Wwise!\n Actor-Mixer Object Added called Stereo2Mono!", "Success",
             MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -106,7 +106,7 @@ public class WwiseIntegration
                 }
             };
 
-            var importResult = await _client.Call("ak.wwise.core.audio.import", importArgs);
+            await _client.Call("ak.wwise.core.audio.import", importArgs);
 
             _sucessfulTransfers.Add(filepath);
         }
